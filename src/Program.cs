@@ -84,21 +84,21 @@ namespace Szokereso
             // 8:
             HashSet<string> hs = new HashSet<string>();
            string talalt = "";
-            // Searches only left-to-right row text from the raw lines; a country found in several
-            // rows is appended to talalt once per row, while hs keeps each name once.
+            // Searches only left-to-right row text from the raw lines; hs keeps each name once,
+            // so a country found in several rows is added to talalt only the first time.
             for(int i=0;i<olvas.Length  ;i++)
             {
                 for(int j=0;j<orszag.Count;j++)
                 {
                     if(olvas[i].Contains(orszag[j]))
                     {
-                        hs.Add(orszag[j]);
-                        talalt += orszag[j];
+                        if (hs.Add(orszag[j]))
+                            talalt += orszag[j] + " ";
 
                     }
                 }
             }
-            Console.WriteLine(talalt);
+            Console.WriteLine(talalt.TrimEnd());
 
             //9-es
             char[] abc = new char[] { 'A', 'B', 'C', 'D', 'E', 'F', 'G', 'H', 'I', 'J', 'K', 'L', 'M', 'N', 'O', 'P', 'Q', 'R', 'S', 'T', 'U', 'V', 'Z', 'X', 'Y' };

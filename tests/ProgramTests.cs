@@ -23,6 +23,7 @@ namespace Szokereso.Tests
             jatek[0] = "--MAGYARORSZAG------";
             jatek[5] = "QQKENYAQ-QQQQQQQQQQQ";
             jatek[9] = "Q-QQQQQQQQQQQQQQPERU";
+            jatek[12] = "QWQWPERUQWQWQWQWQWQW";
 
             mappa = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(mappa);
@@ -82,9 +83,10 @@ namespace Szokereso.Tests
         [Fact]
         public void Feladat8_PrintsOnlyTheCountriesFoundInTheRows()
         {
+            // PERU stands in two rows and is printed once.
             string[] sorok = Futtat();
             int i = Array.FindIndex(sorok, s => s.StartsWith("7.feladat"));
-            Assert.Equal("MAGYARORSZAGKENYAPERU", sorok[i + 1]);
+            Assert.Equal("MAGYARORSZAG KENYA PERU", sorok[i + 1]);
         }
 
         [Fact]
