@@ -112,10 +112,8 @@ namespace Szokereso
                     //finding if the position is '-'
                     if (rejtveny[i,j] == '-')
                     {
-                        //create a random number between 0 and 24
-                        int saverand = rand.Next(0, 25);
-                        //setting it in the array rejtveny
-                        rejtveny[i, j] = abc[saverand];
+                        //setting a random letter of abc in the array rejtveny
+                        rejtveny[i, j] = abc[rand.Next(0, abc.Length)];
                     }
 
                 }
